@@ -10,10 +10,7 @@ using System.Net.Mail;
 
 
 using MVPClassLib.DataAccess;
-using MVPClassLib.Exceptions;
-using MVPClassLib.General;
 
-using AlravanMVP.BusinessClasses;
 using AlravanMVP.General;
 using System.Net;
 
