@@ -96,7 +96,7 @@ public partial class UI_Pages_Contac_tUs : BasePage
 
 
             MailMessage objsendmail = new MailMessage("info@company.example", "enquiries@partner.example", "Alravan - Enquiry", message);
-            SmtpClient smtp_Client = new SmtpClient("webmail.company.example", 25);
+            SmtpClient smtp_Client = new SmtpClient();
             smtp_Client.Credentials = new System.Net.NetworkCredential("info@company.example", "<SMTP_PASSWORD>");
             objsendmail.CC.Add(email);
             objsendmail.To.Add("support@partner.example");

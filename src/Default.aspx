@@ -1,0 +1,1 @@
+<%@ Page Title="Alravan" Language="C#" MasterPageFile="~/MasterPage/MasterPage.master" %>
