@@ -70,7 +70,9 @@ test('the Contact Us page opens without a login', async () => {
     const page = await openContactUs();
     assert.strictEqual(page.url(), contactUs);
     assert.match(await page.title(), /^Contact Us/);
-    assert.strictEqual((await formValues(page)).length, 5);
+    for (const field of fields) {
+        assert.strictEqual(await page.locator('[id$=_' + field + ']').count(), 1, field + ' is missing');
+    }
     await page.close();
 });
 
