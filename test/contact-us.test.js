@@ -88,7 +88,7 @@ test('Reset empties the five fields', async () => {
 
 test('a good enquiry is mailed, copied to the visitor, thanked for, and lands on the home page', async () => {
     const visitor = 'ravi' + Date.now() + '@example.com';
-    const values = ['Ravi Kumar', '9123456780', visitor, '4 Lake View, Pune', 'Please quote for a car transporter'];
+    const values = ['Ravi Kumar', '9123456780', visitor, '4 Lake View, Pune', 'Please quote for 2 cars & a bus, budget < 5 lakh'];
     const page = await openContactUs();
     const alerts = [];
     page.on('dialog', async (dialog) => {
@@ -106,7 +106,8 @@ test('a good enquiry is mailed, copied to the visitor, thanked for, and lands on
     assert.strictEqual(mail.subject, 'Alravan - Enquiry');
     assert.deepStrictEqual(mail.to.map((to) => to.address), ['enquiries@partner.example', 'support@partner.example']);
     for (const value of values) {
-        assert.ok(mail.html.includes(value), value + ' is not in the mail');
+        const encoded = value.replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;');
+        assert.ok(mail.html.includes('>' + encoded + '</td>'), value + ' is not in the mail as text');
     }
     await page.close();
 });

@@ -57,34 +57,34 @@ public partial class UI_Pages_Contac_tUs : BasePage
                    "<td width='650' bgcolor='#eaf2fa'>Contact Person :</td>"+
                    "</tr>"+
                    "<tr>" +
-                   "<td width='650' style='padding-left:50px;'>" + firstname + "</td>" +
+                   "<td width='650' style='padding-left:50px;'>" + HttpUtility.HtmlEncode(firstname) + "</td>" +
                    "</tr>" +
                     "<tr>"+
                    "<td width='650' bgcolor='#eaf2fa'>Email ID:</td>"+
                    "</tr>"+
                    "<tr>" +
-                   "<td width='650' style='padding-left:50px;'>" + email + "</td>" +
+                   "<td width='650' style='padding-left:50px;'>" + HttpUtility.HtmlEncode(email) + "</td>" +
                    "</tr>" +
 
                    "<tr>"+
                    "<td width='650' bgcolor='#eaf2fa'>Mobile No.:</td>"+
                    "</tr>"+
                    "<tr>" +
-                   "<td width='650' style='padding-left:50px;'>" + mobile + "</td>" +
+                   "<td width='650' style='padding-left:50px;'>" + HttpUtility.HtmlEncode(mobile) + "</td>" +
                    "</tr>" +
 
                    "<tr>"+
                    "<td width='650' bgcolor='#eaf2fa'>Address :</td>"+
                    "</tr>"+
                    "<tr>" +
-                   "<td width='650' style='padding-left:50px;'>" + address + "</td>" +
+                   "<td width='650' style='padding-left:50px;'>" + HttpUtility.HtmlEncode(address) + "</td>" +
                    "</tr>" +
 
                    "<tr>"+
                    "<td width='650' bgcolor='#eaf2fa'>Comments :</td>"+
                    "</tr>"+
                    "<tr>" +
-                   "<td width='650' style='padding-left:50px;'>" + textcomments + "</td>" +
+                   "<td width='650' style='padding-left:50px;'>" + HttpUtility.HtmlEncode(textcomments) + "</td>" +
                    "</tr>" +
                    "<tr>"+
                    "<td style='border-top:1px dotted #333; padding:2px;'></td>"+
