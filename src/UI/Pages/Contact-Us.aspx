@@ -1,5 +1,5 @@
 <%@ Page Title="Contact Us (India and World Wide) - Student Transport, Elivator / Escalator, Car transporters, Tanker" Language="C#" MasterPageFile="~/MasterPage/MasterPage.master"
-    AutoEventWireup="true" CodeFile="Contact-Us.aspx.cs" Inherits="UI_Pages_Contac_tUs" %>
+    AutoEventWireup="true" CodeFile="Contact-Us.aspx.cs" Inherits="UI_Pages_Contact_Us" %>
 
 <%@ MasterType VirtualPath="~/MasterPage/MasterPage.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="head" runat="Server">

@@ -15,7 +15,7 @@ using AlravanMVP.General;
 using System.Net;
 
 
-public partial class UI_Pages_Contac_tUs : BasePage
+public partial class UI_Pages_Contact_Us : BasePage
 {
     AlravanMVP.General.CommonFunctions ObjComm = new AlravanMVP.General.CommonFunctions(new DataAccess("DBServer", "DBCredential"));
     protected void Page_Init(object sender, EventArgs e)
